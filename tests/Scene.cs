@@ -1,0 +1,53 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+
+// Engine state is static: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Builds test scenes the way a scene file holds them.</summary>
+static class Scene
+{
+    /// <summary>An empty scene on a fresh install.</summary>
+    public static void Fresh()
+    {
+        EngineHost.NewScene();
+        PlayerPrefs.DeleteAll();
+        Time.timeScale = 1f;
+        Advertisement.TestResult = ShowResult.Finished;
+    }
+
+    public static GameObject Obj(string name, Component parent = null, bool active = true)
+    {
+        GameObject o = new GameObject(name);
+        o.transform.SetParent(parent == null ? null : parent.transform);
+        o.SetActive(active);
+        return o;
+    }
+
+    public static T Add<T>(string name, Component parent = null, bool active = true) where T : Component, new()
+    {
+        return Obj(name, parent, active).AddComponent<T>();
+    }
+
+    /// <summary>Fills every unset field of type T on the component with a new object of the field's name.</summary>
+    public static void Fill<T>(Component c, bool active = true) where T : Component, new()
+    {
+        foreach (var f in c.GetType().GetFields().Where(f => f.FieldType == typeof(T) && f.GetValue(c) == null))
+        {
+            f.SetValue(c, Add<T>(f.Name, null, active));
+        }
+    }
+
+    /// <summary>The menu object with MM_Animation and MM_manager, its hidden panels and totals.</summary>
+    public static MM_Animation Menu()
+    {
+        MM_Animation menu = Add<MM_Animation>("Menu");
+        Fill<GAui>(menu, false);
+        menu.Fire = Obj("Fire");
+        menu.Exit_window = Obj("Exit_window");
+        Fill<Text>(menu.gameObject.AddComponent<MM_manager>());
+        return menu;
+    }
+}
