@@ -415,11 +415,6 @@ public class Quest : MonoBehaviour
 		
 		}
 
-		// Both lists are emptied right after being filled, so LogItems here writes no rows; only
-		// the TotalQuest label shows any effect.
-		items.RemoveRange (0, items.Count);
-		quest.Clear ();
-
 		items = items
 			.OrderByDescending (w => w.Percentage)
 			.ToList ();
