@@ -178,13 +178,9 @@ public class MM_Animation : MonoBehaviour {
         Store.MoveOut(GUIAnimSystem.eGUIMove.SelfAndChildren);
 	}
 
-    /// <summary>
-    /// status is set to "Menu" although the Store panel is the one shown, so Escape then runs the
-    /// Menu case.
-    /// </summary>
     public void ShopToStore()
     {
-        status = "Menu";
+        status = "Store";
         Store.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
         Shop.MoveOut(GUIAnimSystem.eGUIMove.SelfAndChildren);
     }
