@@ -32,7 +32,8 @@ public class UnityAdsExample : MonoBehaviour
 
     public void ShowRewardedAd(string type)
     {
-       
+        PlayerPref.RewardedBonusType = type;
+        showunityrewardedAds();
     }
 
 
@@ -45,6 +46,7 @@ public class UnityAdsExample : MonoBehaviour
         switch (result)
         {        
             case ShowResult.Finished:
+                ONCompleteVedioAds();
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
