@@ -38,10 +38,18 @@ public class BuyProdectIAP : MonoBehaviour
 	public void BuyItemCash(int cash)
 	{
 		Debug.Log("cash" + cash);
+		Billing.Store.Purchase("cash" + cash, delegate {
+			PlayerPrefs.SetInt("RewardCash", cash);
+			CashADs();
+		});
 	}
 	public void BuyItemMedal(int Medal)
 	{
 		Debug.Log(Medal + "medals");
+		Billing.Store.Purchase(Medal + "medals", delegate {
+			PlayerPrefs.SetInt("RewardMedal", Medal);
+			MedalAdds();
+		});
 	}
 	public void Removeads()
 	{
