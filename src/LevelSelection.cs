@@ -275,16 +275,15 @@ public class LevelSelection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Buys the current car only if it is not owned. The coin count must be strictly above the
-    /// price, so a balance equal to the price is not enough. Example: 500 coins and a price of 300
-    /// leave 200.
+    /// Buys the current car only if it is not owned. The coin count must be at least the price.
+    /// Example: 500 coins and a price of 300 leave 200.
     /// </summary>
     public void Btn_buy()
     {
         Total_coins.text = "" + PlayerPrefs.GetInt("total_coin");
         if (is_car_buyed == false)
         {
-            if (PlayerPrefs.GetInt("total_coin") > car_price[carmodel])
+            if (PlayerPrefs.GetInt("total_coin") >= car_price[carmodel])
             {
                 int a = PlayerPrefs.GetInt("total_coin") - car_price[carmodel];
                 PlayerPrefs.SetInt("total_coin", a);
