@@ -22,8 +22,10 @@ public class SortedItems : MonoBehaviour
 
     void LogItems(string title)
     {
+        Debug.Log(title);
         for (int i = 0; i < items.Count; i++)
         {
+            Debug.Log(items[i].startPos + " " + items[i].itemName + " " + items[i].itemType);
         }
 
     }
