@@ -16,6 +16,7 @@ static class Scene
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
         Advertisement.TestResult = ShowResult.Finished;
+        Billing.Store.SetPaidForTest(false);
     }
 
     public static GameObject Obj(string name, Component parent = null, bool active = true)
