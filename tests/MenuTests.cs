@@ -1,8 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -182,13 +182,215 @@ public class MenuTests
     {
         Scene.Fresh();
         SortedItems sorted = Scene.Add<SortedItems>("Items");
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try { EngineHost.Frame(); }
-        finally { Console.SetOut(console); }
+        string log = Scene.Log(() => EngineHost.Frame());
         Assert.Equal(new[] { 1, 2, 4, 5 }, sorted.items.Select(i => i.startPos));
         string nl = Environment.NewLine;
-        Assert.EndsWith("Sorted" + nl + "1 ITEM01 ITEMTYPE1" + nl + "2 ITEM75 ITEMTYPE1" + nl + "4 ITEM64 ITEMTYPE4" + nl + "5 ITEM05 ITEMTYPE1" + nl, log.ToString());
+        Assert.EndsWith("Sorted" + nl + "1 ITEM01 ITEMTYPE1" + nl + "2 ITEM75 ITEMTYPE1" + nl + "4 ITEM64 ITEMTYPE4" + nl + "5 ITEM05 ITEMTYPE1" + nl, log);
+    }
+
+    /// <summary>MM_Setting with its toggles, each with a "Background" image, and two sounds under OBSound.</summary>
+    static MM_Setting Settings()
+    {
+        MM_Setting setting = Scene.Add<MM_Setting>("Setting");
+        Scene.Fill<Toggle>(setting);
+        foreach (Toggle t in new[] { setting.sound, setting.music, setting.quality, setting.auto_shoot }) Scene.Add<Image>("Background", t);
+        setting.sensitivity = Scene.Add<Slider>("sensitivity");
+        setting.bbmusic = Scene.Add<AudioSource>("music");
+        setting.OBSound = Scene.Obj("Sounds").transform;
+        Scene.Add<AudioSource>("Shot", setting.OBSound);
+        Scene.Add<AudioSource>("Fire", setting.OBSound);
+        EngineHost.Frame();
+        return setting;
+    }
+
+    [Fact]
+    public void SettingsAreWrittenOnFirstRunSavedWhenChangedAndReadBack()
+    {
+        Scene.Fresh();
+        MM_Setting setting = Settings();
+        Assert.All(new[] { "sound", "music", "autoshoot", "lowquality" }, key => Assert.Equal(1, PlayerPrefs.GetInt(key)));
+        Assert.Equal(1f, PlayerPrefs.GetFloat("sensivity"));
+        Assert.True(setting.bbmusic.isPlaying);
+        Assert.Equal(3, QualitySettings.GetQualityLevel());
+        Assert.All(new[] { setting.sound, setting.music, setting.quality, setting.auto_shoot }, t => Assert.False(t.transform.Find("Background").GetComponent<Image>().enabled));
+
+        AudioSource[] sources = setting.OBSound.GetComponentsInChildren<AudioSource>();
+        setting.sound.isOn = false;
+        Assert.Equal(new[] { 0f, 0f }, sources.Select(a => a.volume));
+        Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+        setting.sound.isOn = true;
+        Assert.Equal(new[] { 1f, 0.1f }, sources.Select(a => a.volume));
+        setting.music.isOn = false;
+        Assert.False(setting.bbmusic.isPlaying);
+        setting.quality.isOn = false;
+        Assert.Equal(4, QualitySettings.GetQualityLevel());
+        setting.sensitivity.value = 0.4f;
+        Assert.Equal(0.4f, PlayerPrefs.GetFloat("sensivity"));
+
+        setting.sound.isOn = false;
+        EngineHost.NewScene();
+        QualitySettings.SetQualityLevel(0);
+        setting = Settings();
+        Assert.False(setting.sound.isOn);
+        Assert.False(setting.music.isOn);
+        Assert.Equal(4, QualitySettings.GetQualityLevel());
+        Assert.Equal(0.4f, setting.sensitivity.value);
+        Assert.Equal(0f, setting.OBSound.Find("Fire").GetComponent<AudioSource>().volume);
+    }
+
+    static string Locks(LevelSelection levels)
+    {
+        return string.Concat(levels.lock_.Select(l => l.activeSelf ? "L" : "o"));
+    }
+
+    [Fact]
+    public void LevelPagesShowTenLevelsAndLockThoseNotUnlocked()
+    {
+        Scene.Fresh();
+        LevelSelection levels = Levels();
+        EngineHost.Frame();
+        Assert.Equal("oLLLLLLLLL", Locks(levels));
+
+        Scene.Fresh();
+        PlayerPrefs.SetInt("Total_unlock_levels", 12);
+        levels = Levels();
+        EngineHost.Frame();
+        Assert.Equal("oooooooooo", Locks(levels));
+        levels.Btn_Back_level();
+        Assert.Equal("1", levels.Text_levelno[0].text);
+        levels.Btn_Next_level();
+        Assert.Equal(Enumerable.Range(11, 10).Select(i => i.ToString()), levels.Text_levelno.Select(t => t.text));
+        Assert.Equal("ooLLLLLLLL", Locks(levels));
+        Assert.Equal(0.1f, levels.level_slider.value);
+        for (int i = 0; i < 12; i++) levels.Btn_Next_level();
+        Assert.Equal("101", levels.Text_levelno[0].text);
+    }
+
+    [Fact]
+    public void CarsWrapRoundShowOwnershipAndSoundToggles()
+    {
+        Scene.Fresh();
+        PlayerPrefs.SetInt("total_coin", 1000);
+        LevelSelection levels = Levels();
+        EngineHost.Frame();
+        levels.Btn_car_back();
+        Assert.Equal(new[] { 30f, 31f, 32f }, new[] { levels.sliderPower.value, levels.sliderspeed.value, levels.sliderdefence.value });
+        Assert.Same(levels.btn_buy_car_img[0], levels.btn_buy_car.sprite);
+        Assert.True(levels.locks.activeSelf);
+        levels.Btn_car_next();
+        Assert.Equal(10f, levels.sliderPower.value);
+        Assert.Same(levels.btn_buy_car_img[1], levels.btn_buy_car.sprite);
+        Assert.False(levels.locks.activeSelf);
+        levels.Btn_buy();
+        Assert.Equal(1000, PlayerPrefs.GetInt("total_coin"));
+
+        levels.toggle_sound.isOn = false;
+        levels.soundonoff();
+        Assert.Equal(0f, AudioListener.volume);
+        levels.toggle_sound.isOn = true;
+        levels.soundonoff();
+        Assert.Equal(1f, AudioListener.volume);
+    }
+
+    [Fact]
+    public void LoadingALevelSetsItsMissionFillsItsSliderAndLoadsItsScene()
+    {
+        Scene.Fresh();
+        bool built = false;
+        SceneList.Scenes[2] = () => built = true;
+        MM_Animation menu = Scene.Menu();
+        Slider[] sliders = { Scene.Add<Slider>("Loading1", null, false), Scene.Add<Slider>("Loading2", null, false) };
+        menu.GetComponent<MM_manager>().OBLevelselection = new MM_manager.MM_Levelselection { LoadingSlder = sliders };
+        Loading loading = menu.gameObject.AddComponent<Loading>();
+        loading.info = Scene.Add<AllMissionInfo>("AllMissionInfo");
+        loading.info.MissionTask = new[] { "task 1", "task 2" };
+        loading.info.MissionName = new[] { "name 1", "name 2" };
+        loading.info.TotalKillInMission = new[] { 5, 7 };
+        EngineHost.Frame();
+        PlayerPref.IsComeFromMenu = false;
+
+        loading.LoadLevel(2);
+        Assert.Equal((2, 2, "task 2", "name 2", 7, true), (PlayerPref.MissionNo, PlayerPref.LevelNo, PlayerPref.MissionTask, PlayerPref.MissionName, PlayerPref.TotalEnemy, PlayerPref.IsComeFromMenu));
+        Assert.True(sliders[1].gameObject.activeSelf);
+        Assert.False(sliders[0].gameObject.activeSelf);
+        float shown = 0;
+        for (int i = 0; i < 100 && !built; i++)
+        {
+            shown = sliders[1].value;
+            EngineHost.Frame();
+        }
+        Assert.True(built);
+        Assert.Equal(1f, shown);
+    }
+
+    [Fact]
+    public void MenuShowsTheSavedTotals()
+    {
+        Scene.Fresh();
+        PlayerPrefs.SetInt("TotalDoller", 5);
+        PlayerPrefs.SetInt("TotalMedal", 6);
+        PlayerPrefs.SetInt("TotalGarnade", 7);
+        PlayerPrefs.SetInt("TotalArmor", 8);
+        MM_manager totals = Scene.Menu().GetComponent<MM_manager>();
+        EngineHost.Frame();
+        Assert.Equal(new[] { "5", "6", "7", "8" }, new[] { totals.TxtDoller.text, totals.TxtMedal.text, totals.TxtGarnade.text, totals.TxtArmor.text });
+    }
+
+    [Fact]
+    public void SdkCallsOnlyLogOffAndroid()
+    {
+        bool flag = false;
+        string log = Scene.Log(() =>
+        {
+            SDK.OnShowAd(2);
+            SDK.QuiteGame();
+            SDK.OnShowToast();
+            flag = SDK.GetAdFlag(1);
+        });
+        Assert.True(flag);
+        string nl = Environment.NewLine;
+        Assert.Equal("evlalio----------showAd 2" + nl + "evlalio----------QuiteGame " + nl + "evlalio----------showAd " + nl + "evlalio----------GetAdFlag 1" + nl, log);
+    }
+
+    [Fact]
+    public void MenuPrefabIsCopiedOnceAndTheCopyStarts()
+    {
+        Scene.Fresh();
+        MenuInstantiate spawner = Scene.Add<MenuInstantiate>("Spawner");
+        spawner.Menu = EngineHost.AsPrefab(Scene.Add<RotateGameobject>("Menu")).gameObject;
+        EngineHost.Run(1f);
+        GameObject copy = GameObject.Find("Menu(Clone)");
+        Assert.True(copy.transform.eulerAngles.y > 0);
+        Assert.Equal(0f, spawner.Menu.transform.eulerAngles.y);
+        UnityEngine.Object.Destroy(copy);
+        Assert.Null(GameObject.Find("Menu(Clone)"));
+    }
+
+    [Fact]
+    public void ClickCountsTheScoreUpWithSoundAndReleaseRestoresTheScale()
+    {
+        Scene.Fresh();
+        ValueToExample clicker = Scene.Add<ValueToExample>("Clicker");
+        clicker.gameObject.AddComponent<Renderer>();
+        clicker.scoreDisplay = Scene.Add<GUIText>("Score");
+        clicker.ads = clicker.gameObject.AddComponent<AudioSource>();
+        EngineHost.Frame();
+        clicker.gameObject.SendMessage("OnMouseDown");
+        Assert.Equal(15, clicker.score);
+        EngineHost.Run(1.05f);
+        Assert.Equal("HighScore: 15", clicker.scoreDisplay.text);
+        Assert.False(clicker.ads.isPlaying);
+
+        clicker.gameObject.SendMessage("OnMouseDown");
+        EngineHost.Run(0.5f);
+        Assert.True(clicker.ads.isPlaying);
+        clicker.gameObject.SendMessage("OnMouseDown");
+        EngineHost.Run(1.05f);
+        Assert.Equal("HighScore: 45", clicker.scoreDisplay.text);
+
+        clicker.gameObject.SendMessage("OnMouseUp");
+        Assert.Equal(1.5f, clicker.transform.localScale.x);
+        EngineHost.Run(0.55f);
+        Assert.Equal(1f, clicker.transform.localScale.x);
     }
 }

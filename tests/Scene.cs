@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -50,5 +52,16 @@ static class Scene
         menu.Exit_window = Obj("Exit_window");
         Fill<Text>(menu.gameObject.AddComponent<MM_manager>());
         return menu;
+    }
+
+    /// <summary>What the action writes to the log.</summary>
+    public static string Log(Action act)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try { act(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
     }
 }

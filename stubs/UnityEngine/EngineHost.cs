@@ -93,6 +93,13 @@ namespace UnityEngine
             SceneList.Scenes[buildIndex]();
         }
 
+        /// <summary>Takes the object and its children out of the scene: a prefab asset that Instantiate copies.</summary>
+        public static T AsPrefab<T>(T root) where T : Component
+        {
+            foreach (Transform t in root.GetComponentsInChildren<Transform>()) GameObject.all.Remove(t.gameObject);
+            return root;
+        }
+
         internal static AsyncOperation BeginLoad(int buildIndex)
         {
             loadingIndex = buildIndex;
