@@ -59,9 +59,9 @@ public class TimeBomb : MonoBehaviour {
 
         timer += Time.deltaTime;
         temp = RemainingTime - timer;
-        // Example: temp 125.4 gives minutes 2 and seconds 5.4, which shows as 02:05.
+        // Example: temp 125.4 gives minutes 2 and seconds 5, which shows as 02:05.
         minutes = Mathf.Floor(temp / 60);
-        seconds = temp % 60;
+        seconds = Mathf.Floor(temp % 60);
         
         TxtTimeBump.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         playerDistance = Vector3.Distance(Target.transform.position, transform.position);
