@@ -18,7 +18,9 @@ static class Scene
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1f;
         Advertisement.TestResult = ShowResult.Finished;
+        Time.fixedDeltaTime = 0.02f;
         Billing.Store.SetPaidForTest(false);
+        PlayerPref.IsComeFromMenu = false;
     }
 
     public static GameObject Obj(string name, Component parent = null, bool active = true)
@@ -34,12 +36,13 @@ static class Scene
         return Obj(name, parent, active).AddComponent<T>();
     }
 
-    /// <summary>Fills every unset field of type T on the component with a new object of the field's name.</summary>
-    public static void Fill<T>(Component c, bool active = true) where T : Component, new()
+    /// <summary>Fills every unset field of type T (a GameObject or a component) with a new object of the field's name.</summary>
+    public static void Fill<T>(object target, bool active = true) where T : class
     {
-        foreach (var f in c.GetType().GetFields().Where(f => f.FieldType == typeof(T) && f.GetValue(c) == null))
+        foreach (var f in target.GetType().GetFields().Where(f => f.FieldType == typeof(T) && f.GetValue(target) == null))
         {
-            f.SetValue(c, Add<T>(f.Name, null, active));
+            GameObject o = Obj(f.Name, null, active);
+            f.SetValue(target, typeof(T) == typeof(GameObject) ? o : o.AddComponent(typeof(T)));
         }
     }
 
@@ -52,6 +55,24 @@ static class Scene
         menu.Exit_window = Obj("Exit_window");
         Fill<Text>(menu.gameObject.AddComponent<MM_manager>());
         return menu;
+    }
+
+    /// <summary>The mission's "GP_Manager" with its scripts and hidden panels, "Weapon Camera" at the origin facing +z, "FPS Player".</summary>
+    public static GP_manager Mission()
+    {
+        GP_manager gp = Add<GP_manager>("GP_Manager");
+        Fill<Text>(gp.GPMain = new GP_manager.GP_Main());
+        Fill<GameObject>(gp.GPMain, false);
+        foreach (Component c in new Component[] { gp.gameObject.AddComponent<GP_animation>(), gp.gameObject.AddComponent<ExtraItemADs>() })
+        {
+            Fill<GAui>(c, false);
+            Fill<Text>(c);
+        }
+        gp.gameObject.AddComponent<UnityAdsExample>();
+        Fill<GameObject>(gp.gameObject.AddComponent<StartLevel_info>(), false);
+        Add<Camera>("Weapon Camera");
+        Obj("FPS Player");
+        return gp;
     }
 
     /// <summary>What the action writes to the log.</summary>

@@ -84,6 +84,11 @@ namespace UnityEngine
             return Attach(new T());
         }
 
+        public Component AddComponent(Type componentType)
+        {
+            return Attach((Component)Activator.CreateInstance(componentType));
+        }
+
         /// <summary>Calls the method of that name on every component of this object, private ones too.</summary>
         public void SendMessage(string methodName, object value = null)
         {
