@@ -23,12 +23,7 @@ namespace UnityEngine.UI
         public float value
         {
             get => current;
-            set
-            {
-                if (current == value) return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
+            set => onValueChanged.Change(ref current, value);
         }
     }
 
@@ -40,12 +35,7 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get => on;
-            set
-            {
-                if (on == value) return;
-                on = value;
-                onValueChanged.Invoke(value);
-            }
+            set => onValueChanged.Change(ref on, value);
         }
     }
 }
@@ -59,6 +49,14 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
+
+        /// <summary>Sets the control's value and raises the event when the value changed.</summary>
+        internal void Change(ref T0 field, T0 value)
+        {
+            if (EqualityComparer<T0>.Default.Equals(field, value)) return;
+            field = value;
+            Invoke(value);
+        }
 
         public void Invoke(T0 arg0)
         {
