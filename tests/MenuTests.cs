@@ -215,6 +215,7 @@ public class MenuTests
         Assert.All(new[] { setting.sound, setting.music, setting.quality, setting.auto_shoot }, t => Assert.False(t.transform.Find("Background").GetComponent<Image>().enabled));
 
         AudioSource[] sources = setting.OBSound.GetComponentsInChildren<AudioSource>();
+        Assert.Equal(new[] { 1f, 0.1f }, sources.Select(a => a.volume));
         setting.sound.isOn = false;
         Assert.Equal(new[] { 0f, 0f }, sources.Select(a => a.volume));
         Assert.Equal(0, PlayerPrefs.GetInt("sound"));
