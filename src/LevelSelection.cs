@@ -98,7 +98,7 @@ public class LevelSelection : MonoBehaviour {
             btn_buy_car.sprite = btn_buy_car_img[1];
             car_price_img.sprite = car_price_sprite[carmodel];
         }
-        Total_coins.text = "" + PlayerPrefs.GetInt("total_coin");
+        Total_coins.text = "" + PlayerPrefs.GetInt("TotalDoller");
         sliderPower.value = power[carmodel];
         sliderspeed.value = speed[carmodel];
         sliderdefence.value = defence[carmodel];
@@ -107,9 +107,6 @@ public class LevelSelection : MonoBehaviour {
 
 
     void Update() {
-        if (Input.GetKeyDown(KeyCode.Escape)) {
-            Application.Quit();
-        }
     }
 
 
@@ -280,14 +277,15 @@ public class LevelSelection : MonoBehaviour {
     /// </summary>
     public void Btn_buy()
     {
-        Total_coins.text = "" + PlayerPrefs.GetInt("total_coin");
+        Total_coins.text = "" + PlayerPrefs.GetInt("TotalDoller");
         if (is_car_buyed == false)
         {
-            if (PlayerPrefs.GetInt("total_coin") >= car_price[carmodel])
+            if (PlayerPrefs.GetInt("TotalDoller") >= car_price[carmodel])
             {
-                int a = PlayerPrefs.GetInt("total_coin") - car_price[carmodel];
-                PlayerPrefs.SetInt("total_coin", a);
-                Total_coins.text = "" + PlayerPrefs.GetInt("total_coin");
+                int a = PlayerPrefs.GetInt("TotalDoller") - car_price[carmodel];
+                PlayerPrefs.SetInt("TotalDoller", a);
+                PlayerPref.TotalDoller = a;
+                Total_coins.text = "" + PlayerPrefs.GetInt("TotalDoller");
                 is_car_buyed = true;
                 car_price_img.sprite = car_price_sprite[6];
                 is_car_buyed = true;

@@ -31,6 +31,12 @@ public class MenuTests
         Assert.True(menu.MainMenu.gameObject.activeSelf);
         Assert.False(menu.Shop.gameObject.activeSelf);
         Assert.Equal("70", menu.GetComponent<MM_manager>().TxtDoller.text);
+
+        Levels().transform.SetParent(menu.LevelSelection.transform);
+        menu.MenuToLevelSelection();
+        EngineHost.TapKey(KeyCode.Escape);
+        Assert.True(menu.MainMenu.gameObject.activeSelf);
+        Assert.False(Application.quitRequested);
     }
 
     [Fact]
@@ -161,18 +167,20 @@ public class MenuTests
     public void CarIsBoughtWithCoinsEqualToItsPrice()
     {
         Scene.Fresh();
-        PlayerPrefs.SetInt("total_coin", 299);
+        PlayerPrefs.SetInt("TotalDoller", 299);
         LevelSelection levels = Levels();
         EngineHost.Frame();
+        Assert.Equal("299", levels.Total_coins.text);
         levels.Btn_car_next();
         levels.Btn_buy();
-        Assert.Equal(299, PlayerPrefs.GetInt("total_coin"));
+        Assert.Equal(299, PlayerPrefs.GetInt("TotalDoller"));
         Assert.Equal(0, PlayerPrefs.GetInt("is_car_buyed1"));
 
-        PlayerPrefs.SetInt("total_coin", 300);
+        PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller = 300);
         levels.Btn_buy();
         Assert.Equal(1, PlayerPrefs.GetInt("is_car_buyed1"));
-        Assert.Equal(0, PlayerPrefs.GetInt("total_coin"));
+        Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("TotalDoller"), PlayerPref.TotalDoller });
+        Assert.Equal("0", levels.Total_coins.text);
         Assert.Same(levels.btn_play_car_img[0], levels.btn_play_car.sprite);
         Assert.False(levels.locks.activeSelf);
     }
@@ -271,7 +279,7 @@ public class MenuTests
     public void CarsWrapRoundShowOwnershipAndSoundToggles()
     {
         Scene.Fresh();
-        PlayerPrefs.SetInt("total_coin", 1000);
+        PlayerPrefs.SetInt("TotalDoller", 1000);
         LevelSelection levels = Levels();
         EngineHost.Frame();
         levels.Btn_car_back();
@@ -283,7 +291,7 @@ public class MenuTests
         Assert.Same(levels.btn_buy_car_img[1], levels.btn_buy_car.sprite);
         Assert.False(levels.locks.activeSelf);
         levels.Btn_buy();
-        Assert.Equal(1000, PlayerPrefs.GetInt("total_coin"));
+        Assert.Equal(1000, PlayerPrefs.GetInt("TotalDoller"));
 
         levels.toggle_sound.isOn = false;
         levels.soundonoff();
