@@ -467,6 +467,22 @@ public class Quest : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The Claim button's handler: pays the row's medals, marks its quest completed, with one
+	/// claimable quest fewer, and redraws the board.
+	/// </summary>
+	public void claimQuest(GameObject claim)
+	{
+		int n = (int)claim.transform.Find ("No").GetComponent<Slider> ().value;
+		PlayerPref.TotalMedal = PlayerPrefs.GetInt ("TotalMedal");
+		PlayerPref.TotalMedal += (int)claim.transform.Find ("Price").GetComponent<Slider> ().value;
+		PlayerPrefs.SetInt ("TotalMedal", PlayerPref.TotalMedal);
+		PlayerPrefs.SetInt ("TaskCompleted" + n, 1);
+		PlayerPrefs.SetInt ("Temp_percentage =" + n, -10);
+		PlayerPref.TotalQuest--;
+		resetQuest ();
+	}
+
+	/// <summary>
 	/// Writes each item into the matching row. Rows are reset to the in-progress look first, then
 	/// switched to Claim when at 100 or more, or completed when below 0.
 	/// </summary>

@@ -52,18 +52,14 @@ public class MenuTests
         Assert.False(menu.Store.gameObject.activeSelf);
     }
 
-    [Fact]
-    public void QuestBoardShowsRowsByProgressAndCompletedLast()
+    /// <summary>A started quest board of four rows, for a 20-kill quest paying 7 medals and a 5-minute quest.</summary>
+    static Quest QuestBoard()
     {
-        Scene.Fresh();
-        PlayerPrefs.SetInt("Total Enemies Kills In All Missions", 23);
-        PlayerPrefs.SetFloat("Total Time Played", 150);
-        PlayerPrefs.SetInt("Total HeadShot", 5);
         Quest board = Scene.Add<Quest>("Quest");
         board.Target = new int[100];
         board.Target[0] = 20;
         board.Target[1] = 5;
-        board.medal = new int[4];
+        board.medal = new[] { 7, 0, 0, 0 };
         board.TextTotalQuest = Scene.Add<Text>("TotalQuest");
         for (int i = 1; i <= 4; i++)
         {
@@ -76,16 +72,37 @@ public class MenuTests
             Scene.Add<Slider>("Price", claim);
         }
         EngineHost.Frame();
+        return board;
+    }
+
+    [Fact]
+    public void QuestBoardShowsRowsByProgressAndCompletedLast()
+    {
+        Scene.Fresh();
+        PlayerPrefs.SetInt("Total Enemies Kills In All Missions", 23);
+        PlayerPrefs.SetFloat("Total Time Played", 150);
+        PlayerPrefs.SetInt("Total HeadShot", 5);
+        PlayerPrefs.SetInt("TotalMedal", 10);
+        Quest board = QuestBoard();
         Assert.Equal(new[] { "115%", "40%", "0%", "0%" }, board.quest.Select(q => q.transform.Find("Txt_percent").GetComponent<Text>().text));
         Assert.True(board.quest[0].transform.Find("Claim").gameObject.activeSelf);
         Assert.False(board.quest[1].transform.Find("Claim").gameObject.activeSelf);
         Assert.Equal("01", board.TextTotalQuest.text);
 
-        PlayerPrefs.SetInt("TaskCompleted0", 1);
-        board.resetQuest();
-        Assert.Equal(0, board.items[3].No);
-        Assert.True(board.quest[3].transform.Find("Completed").gameObject.activeSelf);
-        Assert.False(board.quest[0].transform.Find("Completed").gameObject.activeSelf);
+        board.claimQuest(board.quest[0].transform.Find("Claim").gameObject);
+        Assert.Equal(17, PlayerPrefs.GetInt("TotalMedal"));
+        Assert.Equal("00", board.TextTotalQuest.text);
+        ClaimedLast(board);
+        EngineHost.NewScene();
+        ClaimedLast(QuestBoard());
+
+        void ClaimedLast(Quest shown)
+        {
+            Assert.Equal(0, shown.items[3].No);
+            Assert.True(shown.quest[3].transform.Find("Completed").gameObject.activeSelf);
+            Assert.False(shown.quest[3].transform.Find("Claim").gameObject.activeSelf);
+            Assert.False(shown.quest[0].transform.Find("Completed").gameObject.activeSelf);
+        }
     }
 
     [Fact]
