@@ -11,7 +11,9 @@ public class TimeManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		Time.timeScale += (1f / slowdownLength) * Time.unscaledDeltaTime;
+		if (Time.timeScale > 1f) Time.timeScale = 1f;
+		Time.fixedDeltaTime = Time.timeScale * 0.02f;
 	}
 
     

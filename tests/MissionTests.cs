@@ -258,6 +258,11 @@ public class MissionTests
         Scene.Add<TimeManager>("TimeManager").DoSlowmotion();
         Assert.Equal(0.05f, Time.timeScale);
         Assert.Equal(0.001f, Time.fixedDeltaTime, 6);
+        EngineHost.Run(1f);
+        Assert.Equal(0.55f, Time.timeScale, 3);
+        EngineHost.Run(1.5f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0.02f, Time.fixedDeltaTime);
     }
 
     [Fact]

@@ -27,6 +27,7 @@ namespace UnityEngine
         public static void Frame(float seconds = 1f / 60)
         {
             frame++;
+            Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
             if (loading != null) AdvanceLoad(seconds);

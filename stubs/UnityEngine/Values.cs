@@ -55,6 +55,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        /// <summary>The frame's real seconds, whatever the time scale.</summary>
+        public static float unscaledDeltaTime;
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
     }
