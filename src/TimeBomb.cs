@@ -58,7 +58,7 @@ public class TimeBomb : MonoBehaviour {
         if (IsDifuseBump) return;
 
         timer += Time.deltaTime;
-        temp = RemainingTime - timer;
+        temp = Mathf.Max(RemainingTime - timer, 0);
         // Example: temp 125.4 gives minutes 2 and seconds 5, which shows as 02:05.
         minutes = Mathf.Floor(temp / 60);
         seconds = Mathf.Floor(temp % 60);
@@ -70,28 +70,26 @@ public class TimeBomb : MonoBehaviour {
         if (mainCamera != null)
         {
             // Defusing needs the camera ray to hit a collider tagged timeBomb within 5 units, with
-            // the player within 6. If the ray hits nothing at all, the else branch is not reached
-            // and a running defuse continues.
-            if (Physics.Raycast(mainCamera.transform.position, mainCamera.transform.forward, out hit, 5f))
+            // the player within 6. Otherwise, whether the ray hits something else or nothing at all,
+            // a running defuse stops.
+            if (Physics.Raycast(mainCamera.transform.position, mainCamera.transform.forward, out hit, 5f)
+                && hit.collider.tag == "timeBomb" && playerDistance < 6f)
             {
-                if (hit.collider.tag == "timeBomb" && playerDistance < 6f)
+                if (IsStartDufusingBomp == false)
                 {
-                    if (IsStartDufusingBomp == false)
-                    {
-                        IsStartDufusingBomp = true;
-                        // The tween counts DefuseTime down to 1 over half its value in seconds, so
-                        // from 6 it takes 3 s. Because DefuseTime keeps the last tween value, a
-                        // defuse resumed from 4 takes 2 s.
-                        iTween.ValueTo(gameObject, iTween.Hash("from",  DefuseTime, "to", 1, "time", DefuseTime* 0.5f, "onupdate", "UpdateDefusingBomb", "oncomplete", "EndDefusingBomb"));
-                    }
+                    IsStartDufusingBomp = true;
+                    // The tween counts DefuseTime down to 1 over half its value in seconds, so
+                    // from 6 it takes 3 s. Because DefuseTime keeps the last tween value, a
+                    // defuse resumed from 4 takes 2 s.
+                    iTween.ValueTo(gameObject, iTween.Hash("from",  DefuseTime, "to", 1, "time", DefuseTime* 0.5f, "onupdate", "UpdateDefusingBomb", "oncomplete", "EndDefusingBomb"));
                 }
-                else
+            }
+            else
+            {
+                if (IsStartDufusingBomp == true)
                 {
-                    if (IsStartDufusingBomp == true)
-                    {
-                        iTween.Stop(gameObject);
-                        IsStartDufusingBomp = false;
-                    }
+                    iTween.Stop(gameObject);
+                    IsStartDufusingBomp = false;
                 }
             }
         }

@@ -135,7 +135,11 @@ public class MissionTests
         eye.eulerAngles = new Vector3(0, 0, 0);
         EngineHost.Run(1f);
         Assert.Equal("--", bomb.Bar.text);
-        EngineHost.Run(1.3f);
+        eye.eulerAngles = new Vector3(0, 180, 0);
+        EngineHost.Run(2f);
+        Assert.Equal("--", bomb.Bar.text);
+        eye.eulerAngles = new Vector3(0, 0, 0);
+        EngineHost.Run(1.5f);
         Assert.Equal("停止", bomb.TxtTimeBump.text);
         Assert.Equal("", bomb.Bar.text);
         Assert.Equal("炸弹扩散  1/1", gp.GetComponent<GP_animation>().TxtExtraTask.text);
@@ -143,6 +147,17 @@ public class MissionTests
         Assert.True(gp.GPMain.MissionComplete.activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("Total_unlock_levels"));
         Assert.Equal(4, PlayerPrefs.GetInt("Total Enemy In Mission 1"));
+    }
+
+    [Fact]
+    public void TimeBombClockStopsAtZeroWhenTimeRunsOut()
+    {
+        Scene.Fresh();
+        Scene.Mission().DefuseBombTime = 1;
+        TimeBomb bomb = Scene.Add<TimeBomb>("TimeBomb");
+        Scene.Fill<TextMesh>(bomb);
+        EngineHost.Run(61f);
+        Assert.Equal("00:00", bomb.TxtTimeBump.text);
     }
 
     [Fact]

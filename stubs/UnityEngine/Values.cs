@@ -49,6 +49,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Floor(float f) => (float)Math.Floor(f);
+        public static float Max(float a, float b) => Math.Max(a, b);
         public static int Clamp(int value, int min, int max) => Math.Min(Math.Max(value, min), max);
     }
 
