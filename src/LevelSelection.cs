@@ -136,7 +136,7 @@ public class LevelSelection : MonoBehaviour {
 
     /// <summary>
     /// Moves forward one page, up to page 10. The slider moves in steps of 0.1, so page 10 fills it
-    /// to 1. The level number text stays visible here while the lock is toggled, unlike in Start.
+    /// to 1. Each box shows its lock or its number, as in Start.
     /// </summary>
     public void Btn_Next_level() {
         if (portion_no < 10) {
@@ -147,9 +147,11 @@ public class LevelSelection : MonoBehaviour {
             Text_levelno[i].text = "" + (i + 1 + (portion_no * Text_levelno.Length));
             if (((portion_no * Text_levelno.Length) + i) >= total_level_unlock) {
                 lock_[i].SetActive(true);
+                Text_levelno[i].gameObject.SetActive(false);
             }
             else {
                 lock_[i].SetActive(false);
+                Text_levelno[i].gameObject.SetActive(true);
             }
         }
     }
@@ -167,9 +169,11 @@ public class LevelSelection : MonoBehaviour {
             Text_levelno[i].text = "" + (i + 1 + (portion_no * Text_levelno.Length));
             if (((portion_no * Text_levelno.Length) + i) >= total_level_unlock) {
                 lock_[i].SetActive(true);
+                Text_levelno[i].gameObject.SetActive(false);
             }
             else {
                 lock_[i].SetActive(false);
+                Text_levelno[i].gameObject.SetActive(true);
             }
         }
     }
