@@ -44,11 +44,11 @@ public class MineLight : MonoBehaviour {
 	/// 1.0 and back every 0.7 seconds until the object is destroyed.
 	/// </summary>
 	void increasingPower() {
-		iTween.ValueTo(gameObject, iTween.Hash("from",0.25f, "to", 1.0f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
+		iTween.ValueTo(gameObject, iTween.Hash("from",0.25f, "to", 1.0f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
 	}
 
 	void decreasingPower() {
-		iTween.ValueTo(gameObject, iTween.Hash("from", 1.0f, "to",0.25f , "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic,  "onupdate", "colorUpdate" , "oncomplete", "increasingPower"));
+		iTween.ValueTo(gameObject, iTween.Hash("from", 1.0f, "to",0.25f , "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic,  "onupdate", "colorUpdate" , "oncomplete", "increasingPower"));
 	}
 
 	void Update () {
