@@ -142,7 +142,7 @@ public class LevelSelection : MonoBehaviour {
         if (portion_no < 10) {
             portion_no++;
         }
-        level_slider.value = ((float)portion_no*(0.1f));
+        level_slider.value = portion_no * 0.1f;
         for (int i = 0; i < Text_levelno.Length; i++) {
             Text_levelno[i].text = "" + (i + 1 + (portion_no * Text_levelno.Length));
             if (((portion_no * Text_levelno.Length) + i) >= total_level_unlock) {
@@ -164,7 +164,7 @@ public class LevelSelection : MonoBehaviour {
         if (portion_no > 0) {
             portion_no--;
         }
-        level_slider.value = ((float)portion_no * (0.1f)/1);
+        level_slider.value = portion_no * 0.1f;
         for (int i = 0; i < Text_levelno.Length; i++) {
             Text_levelno[i].text = "" + (i + 1 + (portion_no * Text_levelno.Length));
             if (((portion_no * Text_levelno.Length) + i) >= total_level_unlock) {

@@ -419,7 +419,7 @@ public class Quest : MonoBehaviour
 			.OrderByDescending (w => w.Percentage)
 			.ToList ();
 		LogItems ("Sorted");
-		TextTotalQuest.text = (PlayerPref.TotalQuest.ToString ("00")) + string.Empty;
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00");
 
 	}
 
@@ -462,7 +462,7 @@ public class Quest : MonoBehaviour
 			.OrderByDescending (w => w.Percentage)
 			.ToList ();
 		LogItems ("Sorted");
-		TextTotalQuest.text = (PlayerPref.TotalQuest.ToString ("00")) + string.Empty;
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00");
 
 	}
 

@@ -149,14 +149,14 @@ public class UnityAdsExample : MonoBehaviour
         {
             PlayerPref.TotalGrenade += 1;
             PlayerPrefs.SetInt("TotalGarnade", PlayerPref.TotalGrenade);
-            gameObject.GetComponent<GP_manager>().GPMain.TxtGarnade.text = (PlayerPref.TotalGrenade).ToString();
+            gameObject.GetComponent<GP_manager>().GPMain.TxtGarnade.text = PlayerPref.TotalGrenade.ToString();
             gameObject.GetComponent<ExtraItemADs>().FreeGrenade_in();
         }
         else if (SelectOption == "Playmode_Armor")
         {
             PlayerPref.TotalArmor += 1;
             PlayerPrefs.SetInt("TotalArmor", PlayerPref.TotalArmor);
-            gameObject.GetComponent<GP_manager>().GPMain.TxtArmor.text = (PlayerPref.TotalArmor).ToString();
+            gameObject.GetComponent<GP_manager>().GPMain.TxtArmor.text = PlayerPref.TotalArmor.ToString();
             gameObject.GetComponent<GP_manager>().ArmorAdsShow();
         }
 
