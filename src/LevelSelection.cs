@@ -67,8 +67,7 @@ public class LevelSelection : MonoBehaviour {
         // A box's level index is portion_no * Text_levelno.Length + a, and it stays locked while
         // that index is at or above total_level_unlock. Example: 10 boxes, page 2, box 3 shows
         // level 24 (index 23) and is locked unless at least 24 levels are unlocked.
-        int a = 0;
-        for (a = 0; a < Text_levelno.Length; a++) // Writing Level numbers in per positions
+        for (int a = 0; a < Text_levelno.Length; a++) // Writing Level numbers in per positions
         {
             Text_levelno[a].text = "" + (a + 1 + (portion_no * Text_levelno.Length));
             if (((portion_no * Text_levelno.Length) + a) >= total_level_unlock) // lock the level

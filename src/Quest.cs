@@ -219,7 +219,6 @@ public class Quest : MonoBehaviour
                     if (TotalEnemyInMission != 0)
                     {
                         percentage = TotalEnemyKillInMission * 100 / TotalEnemyInMission;
-                        int Temp_percentage = PlayerPrefs.GetInt("Temp_percentage =" + i);
                         // Clamped to at most 100. -10 is the same value resetQuest uses for
                         // completed quests.
                         percentage = Mathf.Clamp(percentage, -10, 100);
@@ -237,7 +236,6 @@ public class Quest : MonoBehaviour
                     if (TotalEnemyInMission != 0)
                     {
                         percentage = TotalEnemyKillInMission * 100 / TotalEnemyInMission;
-                        int Temp_percentage = PlayerPrefs.GetInt("Temp_percentage =" + i);
                         percentage = Mathf.Clamp(percentage, -10, 100);
                         PlayerPrefs.SetInt("Temp_percentage =" + i, percentage);
                     }

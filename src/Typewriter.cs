@@ -105,8 +105,7 @@ public class Typewriter : MonoBehaviour
 
     public void delayf()
     {
-        GameObject GP_manager = null;
-        GP_manager = GameObject.Find("GP_Manager").gameObject;
+        GameObject GP_manager = GameObject.Find("GP_Manager").gameObject;
         if (FlyingCamera != null)
         {
             FlyingCamera.SetActive(true);

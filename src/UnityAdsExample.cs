@@ -62,8 +62,7 @@ public class UnityAdsExample : MonoBehaviour
     /// </summary>
     private void ONCompleteVedioAds()
     {
-        string SelectOption;
-        SelectOption = PlayerPref.RewardedBonusType;
+        string SelectOption = PlayerPref.RewardedBonusType;
 
         if (SelectOption == "Cash")
         {
