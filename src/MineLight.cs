@@ -14,9 +14,7 @@ public class MineLight : MonoBehaviour {
 
 	void Start ()
 	{
-		// The second GetComponent on the Renderer returns the same Renderer, so rend is this
-		// object's own renderer.
-		rend = gameObject.GetComponent<Renderer> ().GetComponent<Renderer> ();
+		rend = GetComponent<Renderer> ();
 		Debug.Log ("pack id   =   " + Application.identifier);
 
 		increasingPower ();
@@ -52,7 +50,7 @@ public class MineLight : MonoBehaviour {
 	}
 
 	void Update () {
-		playerDistance = Vector3.Distance (Target.transform.position, transform.position);
+		playerDistance = Vector3.Distance (Target.position, transform.position);
 
 		// isMinesTextShow is static and shared, so the first mine to come within range raises the
 		// notice and every other mine then skips it.

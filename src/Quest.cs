@@ -488,44 +488,44 @@ public class Quest : MonoBehaviour
 	{
 		for (int i = 0; i < items.Count; i++) 
 		{
-			quest [i].gameObject.transform.Find ("slider_percentage").gameObject.SetActive (true);
-			quest [i].gameObject.transform.Find ("Txt_percent").gameObject.SetActive (true);
-			quest [i].gameObject.transform.Find ("Completed").gameObject.SetActive (false);
-			quest [i].gameObject.transform.Find ("GOOD").gameObject.SetActive (false);
-			quest [i].gameObject.transform.Find ("Text_medal").gameObject.SetActive (true);
-			quest [i].gameObject.transform.Find ("Claim").gameObject.SetActive (false);
+			quest [i].transform.Find ("slider_percentage").gameObject.SetActive (true);
+			quest [i].transform.Find ("Txt_percent").gameObject.SetActive (true);
+			quest [i].transform.Find ("Completed").gameObject.SetActive (false);
+			quest [i].transform.Find ("GOOD").gameObject.SetActive (false);
+			quest [i].transform.Find ("Text_medal").gameObject.SetActive (true);
+			quest [i].transform.Find ("Claim").gameObject.SetActive (false);
 
-			quest [i].gameObject.transform.Find ("Txt_percent").GetComponent<Text> ().text = items [i].Percentage + "%";
-			quest [i].gameObject.transform.Find ("Text_medal").GetComponent<Text> ().text = "+" + items [i].medal;
+			quest [i].transform.Find ("Txt_percent").GetComponent<Text> ().text = items [i].Percentage + "%";
+			quest [i].transform.Find ("Text_medal").GetComponent<Text> ().text = "+" + items [i].medal;
 			// The quest number and medal price are kept in hidden Slider values on Claim.
-			quest [i].gameObject.transform.Find ("Claim").transform.Find ("No").GetComponent<Slider> ().value = items [i].No;
-			quest [i].gameObject.transform.Find ("Claim").transform.Find ("Price").GetComponent<Slider> ().value = items [i].medal;
-			quest [i].gameObject.transform.Find ("slider_percentage").GetComponent<Slider> ().value = items [i].Percentage;
-			quest [i].gameObject.transform.Find ("Task").GetComponent<Text> ().text = items [i].Task;
+			quest [i].transform.Find ("Claim").Find ("No").GetComponent<Slider> ().value = items [i].No;
+			quest [i].transform.Find ("Claim").Find ("Price").GetComponent<Slider> ().value = items [i].medal;
+			quest [i].transform.Find ("slider_percentage").GetComponent<Slider> ().value = items [i].Percentage;
+			quest [i].transform.Find ("Task").GetComponent<Text> ().text = items [i].Task;
 
 
 			if (items [i].Percentage >= 100)
 			{
-				quest [i].gameObject.transform.Find ("slider_percentage").gameObject.SetActive (false);
-				quest [i].gameObject.transform.Find ("Txt_percent").gameObject.SetActive (false);
-				quest [i].gameObject.transform.Find ("Claim").gameObject.SetActive (true);
+				quest [i].transform.Find ("slider_percentage").gameObject.SetActive (false);
+				quest [i].transform.Find ("Txt_percent").gameObject.SetActive (false);
+				quest [i].transform.Find ("Claim").gameObject.SetActive (true);
                
 
             }
             else if (items[i].Percentage >= 0)
             {
-                quest[i].gameObject.transform.Find("slider_percentage").gameObject.SetActive(true);
-                quest[i].gameObject.transform.Find("Txt_percent").gameObject.SetActive(true);
-                quest[i].gameObject.transform.Find("Completed").gameObject.SetActive(false);
+                quest[i].transform.Find("slider_percentage").gameObject.SetActive(true);
+                quest[i].transform.Find("Txt_percent").gameObject.SetActive(true);
+                quest[i].transform.Find("Completed").gameObject.SetActive(false);
 
             }
 			else {
 
-				quest [i].gameObject.transform.Find ("slider_percentage").gameObject.SetActive (false);
-				quest [i].gameObject.transform.Find ("Txt_percent").gameObject.SetActive (false);
-				quest [i].gameObject.transform.Find ("Completed").gameObject.SetActive (true);
-				quest [i].gameObject.transform.Find ("GOOD").gameObject.SetActive (true);
-				quest [i].gameObject.transform.Find ("Text_medal").gameObject.SetActive (false);
+				quest [i].transform.Find ("slider_percentage").gameObject.SetActive (false);
+				quest [i].transform.Find ("Txt_percent").gameObject.SetActive (false);
+				quest [i].transform.Find ("Completed").gameObject.SetActive (true);
+				quest [i].transform.Find ("GOOD").gameObject.SetActive (true);
+				quest [i].transform.Find ("Text_medal").gameObject.SetActive (false);
 			}
 
 		}

@@ -32,7 +32,7 @@ public class TimeBomb : MonoBehaviour {
         timer = 0;
         if (GameObject.Find("Weapon Camera"))
         {
-            mainCamera = GameObject.Find("Weapon Camera").gameObject.GetComponent<Camera>();
+            mainCamera = GameObject.Find("Weapon Camera").GetComponent<Camera>();
         }
         // Needs an object named "Weapon Camera" with a Camera, or this line throws.
         Target = mainCamera.transform;
@@ -64,7 +64,7 @@ public class TimeBomb : MonoBehaviour {
         seconds = Mathf.Floor(temp % 60);
         
         TxtTimeBump.text = string.Format("{0:00}:{1:00}", minutes, seconds);
-        playerDistance = Vector3.Distance(Target.transform.position, transform.position);
+        playerDistance = Vector3.Distance(Target.position, transform.position);
         RaycastHit hit;
 
         if (mainCamera != null)

@@ -22,7 +22,7 @@ public class Suicide : MonoBehaviour {
         {
             return;
         }
-        playerDistance = Vector3.Distance(Target.transform.position, transform.position);
+        playerDistance = Vector3.Distance(Target.position, transform.position);
         // Within 30 units the animator's second layer is blended in at 0.3. The nearby warning
         // from ExtraItemADs is shown only once per bomber.
         if (playerDistance < 30f)
@@ -31,10 +31,10 @@ public class Suicide : MonoBehaviour {
             if (!is_suiciderNearbyShow)
             {
                 is_suiciderNearbyShow = true;
-                if (GameObject.Find("GP_Manager").gameObject.GetComponent<ExtraItemADs>())
+                if (GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>())
                 {
                     GameObject g = GameObject.Find("GP_Manager");
-                    g.gameObject.GetComponent<ExtraItemADs>().ExtraTextShow_in();
+                    g.GetComponent<ExtraItemADs>().ExtraTextShow_in();
                 }
             }
         }
@@ -49,10 +49,10 @@ public class Suicide : MonoBehaviour {
 
     public void Attack()
     {
-        if (GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>())
+        if (GameObject.Find("GP_Manager").GetComponent<GP_manager>())
         {
             GameObject g = GameObject.Find("GP_Manager");
-            g.gameObject.GetComponent<GP_manager>().Timeover(transform.position);
+            g.GetComponent<GP_manager>().Timeover(transform.position);
             // isDead is set only when a GP_manager component was found.
             isDead = true;
         }
