@@ -23,28 +23,28 @@ public class Loading : MonoBehaviour {
     /// <summary>
     /// Progress from this operation is read every frame in Update once is_open_scene is set.
     /// </summary>
-    IEnumerator LoadScene(int levelname) {
+    IEnumerator LoadScene(int levelNo) {
 
-        async = Application.LoadLevelAsync(levelname);
+        async = Application.LoadLevelAsync(levelNo);
         yield return async;
     }
 
     /// <summary>
-    /// levelname is used as both the build scene index and a 1-based mission index, so every array
-    /// here is read at levelname - 1. Level 1 reads entry 0 and loads scene 1.
+    /// levelNo is used as both the build scene index and a 1-based mission index, so every array
+    /// here is read at levelNo - 1. Level 1 reads entry 0 and loads scene 1.
     /// </summary>
-    public void LoadLevel(int levelname) {
-        PlayerPref.LevelNo = levelname;
-        PlayerPref.MissionNo = levelname;
+    public void LoadLevel(int levelNo) {
+        PlayerPref.LevelNo = levelNo;
+        PlayerPref.MissionNo = levelNo;
 
-        PlayerPref.Menu_Loading = gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelname - 1];
-        PlayerPref.MissionTask = info.MissionTask[levelname - 1];
-        PlayerPref.MissionName = info.MissionName[levelname - 1];
-        PlayerPref.TotalEnemy = info.TotalKillInMission[levelname - 1];
+        PlayerPref.Menu_Loading = gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelNo - 1];
+        PlayerPref.MissionTask = info.MissionTask[levelNo - 1];
+        PlayerPref.MissionName = info.MissionName[levelNo - 1];
+        PlayerPref.TotalEnemy = info.TotalKillInMission[levelNo - 1];
         // Shows the loading slider that Update fills while the scene loads.
-        gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelname - 1].gameObject.SetActive(true);
+        gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelNo - 1].gameObject.SetActive(true);
         is_open_scene = true;
-        StartCoroutine(LoadScene(levelname));
+        StartCoroutine(LoadScene(levelNo));
         PlayerPref.IsComeFromMenu = true;
     }
 }

@@ -8,7 +8,7 @@ public class MineLight : MonoBehaviour {
 
 	private Renderer rend;
 	private Transform Target;
-	private ExtraItemADs Ob_GPmanaer;
+	private ExtraItemADs Ob_ExtraItemADs;
 
 	private float playerDistance;
 
@@ -25,11 +25,11 @@ public class MineLight : MonoBehaviour {
 			Target = GameObject.Find ("FPS Player").transform;
 		}
 
-		// Ob_GPmanaer is looked up only while is_apply_chang is set; Update checks it for null
+		// Ob_ExtraItemADs is looked up only while is_apply_chang is set; Update checks it for null
 		// before use.
 		if (PlayerPref.is_apply_chang)
 		{
-			Ob_GPmanaer = GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs> ();
+			Ob_ExtraItemADs = GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs> ();
 		}
 	}
 
@@ -56,9 +56,9 @@ public class MineLight : MonoBehaviour {
 		// notice and every other mine then skips it.
 		if (!PlayerPref.isMinesTextShow && playerDistance <= 9)
 		{
-			if (Ob_GPmanaer != null)
+			if (Ob_ExtraItemADs != null)
 			{
-				Ob_GPmanaer.MinesNearby_in ();
+				Ob_ExtraItemADs.MinesNearby_in ();
 			}
 
 			PlayerPref.isMinesTextShow = true;

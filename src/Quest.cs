@@ -160,7 +160,7 @@ public class Quest : MonoBehaviour
         int distance = PlayerPrefs.GetInt("Total Distance Shot");
         // Play time is stored in seconds; quests count whole minutes. Example: 150 s gives 2
         // minutes, so a 5-minute target shows 40%.
-        float found_minuints = Mathf.Floor (TotalTimePlayed / 60);
+        float found_minutes = Mathf.Floor (TotalTimePlayed / 60);
 		int percentage;
 		// Only quests not yet marked TaskCompleted get a new Temp_percentage; finished ones keep
 		// their last stored value.
@@ -197,7 +197,7 @@ public class Quest : MonoBehaviour
                     if (Target [i] != 0)
                     {
 
-                        percentage = (int)(found_minuints * 100 / Target [i]);
+                        percentage = (int)(found_minutes * 100 / Target [i]);
 
                     }
                     else

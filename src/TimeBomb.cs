@@ -6,11 +6,11 @@ public class TimeBomb : MonoBehaviour {
     private float minutes;
     private float seconds;
     private float timer;
-    private float temp;
+    private float timeLeft;
 
     public AudioSource AsBombDifuse;
 
-    private bool IsDifuseBump;
+    private bool IsBombDefused;
     private Camera mainCamera;
     public GameObject SparkEffect;
     public GameObject TxtDiffuse;
@@ -48,20 +48,20 @@ public class TimeBomb : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // temp starts at 0, so 00:00 is written before the first countdown step. Once defused,
-        // this line still rewrites 00:00 while temp is at or below 0.
-        if (temp <= 0)
+        // timeLeft starts at 0, so 00:00 is written before the first countdown step. Once defused,
+        // this line still rewrites 00:00 while timeLeft is at or below 0.
+        if (timeLeft <= 0)
         {
             TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0, 0);
         }
 
-        if (IsDifuseBump) return;
+        if (IsBombDefused) return;
 
         timer += Time.deltaTime;
-        temp = Mathf.Max(RemainingTime - timer, 0);
-        // Example: temp 125.4 gives minutes 2 and seconds 5, which shows as 02:05.
-        minutes = Mathf.Floor(temp / 60);
-        seconds = Mathf.Floor(temp % 60);
+        timeLeft = Mathf.Max(RemainingTime - timer, 0);
+        // Example: timeLeft 125.4 gives minutes 2 and seconds 5, which shows as 02:05.
+        minutes = Mathf.Floor(timeLeft / 60);
+        seconds = Mathf.Floor(timeLeft % 60);
         
         TxtTimeBump.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         playerDistance = Vector3.Distance(Target.position, transform.position);
@@ -75,9 +75,9 @@ public class TimeBomb : MonoBehaviour {
             if (Physics.Raycast(mainCamera.transform.position, mainCamera.transform.forward, out hit, 5f)
                 && hit.collider.tag == "timeBomb" && playerDistance < 6f)
             {
-                if (IsStartDufusingBomp == false)
+                if (IsStartDefusingBomb == false)
                 {
-                    IsStartDufusingBomp = true;
+                    IsStartDefusingBomb = true;
                     // The tween counts DefuseTime down to 1 over half its value in seconds, so
                     // from 6 it takes 3 s. Because DefuseTime keeps the last tween value, a
                     // defuse resumed from 4 takes 2 s.
@@ -86,27 +86,27 @@ public class TimeBomb : MonoBehaviour {
             }
             else
             {
-                if (IsStartDufusingBomp == true)
+                if (IsStartDefusingBomb == true)
                 {
                     iTween.Stop(gameObject);
-                    IsStartDufusingBomp = false;
+                    IsStartDefusingBomb = false;
                 }
             }
         }
        
 	}
 
-    private bool IsStartDufusingBomp;
+    private bool IsStartDefusingBomb;
     private float DefuseTime = 6;
 
     void StartDefusingBomb()
     {
-        IsStartDufusingBomp = true;
+        IsStartDefusingBomb = true;
     }
 
     /// <summary>
     /// Runs when the tween reaches 1. It counts the extra task, re-checks mission completion,
-    /// silences the ticking source and freezes the timer through IsDifuseBump.
+    /// silences the ticking source and freezes the timer through IsBombDefused.
     /// </summary>
     void EndDefusingBomb()
     {
@@ -125,7 +125,7 @@ public class TimeBomb : MonoBehaviour {
             AsBombDifuse.Play();
         }
         gameObject.GetComponent<AudioSource>().enabled = false;
-        IsDifuseBump = true;
+        IsBombDefused = true;
         TxtTimeBump.text = "停止";
         Bar.text = string.Empty;
         SparkEffect.SetActive(true);

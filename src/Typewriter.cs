@@ -69,17 +69,17 @@ public class Typewriter : MonoBehaviour
 	IEnumerator typeText()
 	{
         Debug.Log("debug   ");
-        int abc = 0;
+        int typedLetters = 0;
 		foreach(char letters in textToWrite.ToCharArray())
 		{
 			 // Setting doSkip ends typing without starting the next typewriter or delayf.
 			 if(doSkip == false)
 			 {
-                abc++;
+                typedLetters++;
 			MissionDetailsTextField.text += letters;
                 // On the last letter the next typewriter starts at once, while this coroutine
                 // still waits one more letterDelay.
-                if(abc >= textToWrite.Length)
+                if(typedLetters >= textToWrite.Length)
                 {
                     Debug.Log("debug   F");
                     ads.Stop();
@@ -105,14 +105,14 @@ public class Typewriter : MonoBehaviour
 
     public void delayf()
     {
-        GameObject GP_manager = GameObject.Find("GP_Manager").gameObject;
+        GameObject gpManager = GameObject.Find("GP_Manager").gameObject;
         if (FlyingCamera != null)
         {
             FlyingCamera.SetActive(true);
         }
-        if (GP_manager != null)
+        if (gpManager != null)
         {
-            GP_manager.GetComponent<GP_animation>().TargetTaskTextShow();
+            gpManager.GetComponent<GP_animation>().TargetTaskTextShow();
         }
         Destroy(info.gameObject);
     }

@@ -9,7 +9,7 @@ public class bl_MiniMapItem : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public void DestroyItem(bool inmediate)
+    public void DestroyItem(bool immediate)
     {
         Destroy(gameObject);
     }
